@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    public enum GameState
+    {
+        Menu,
+        Playing,
+        LevelComplete
+    }
+}
