@@ -106,7 +106,8 @@ public class CashierDrawMange : MonoBehaviour
     
     public void GenerateParticle(GameObject particle)
     {
-     
+        GameObject instance = Instantiate(particle, particle.transform.parent);
+        instance.SetActive(true);
     }
     
 }

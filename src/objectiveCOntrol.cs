@@ -50,8 +50,7 @@ public class objectiveCOntrol : MonoBehaviour
         // TotalObjectivesCount.Length, so this must run before it. A level outside 1–10 leaves the
         // arrays as the Inspector set them.
         LevelStart();
-        // Sets Time.timeScale to 0, so the game stays paused until something else restores the
-        // time scale.
+        // Starts the level with game time running.
         EachTextRemainingCount();
         fillProgressamountNow = false;
         RemainingObjCounts = TotalObjectivesCount.Length;
@@ -109,6 +108,7 @@ public class objectiveCOntrol : MonoBehaviour
             if (ojb_index == TotalObjectivesCount.Length)
             {
                 ojb_index--;
+                StartCoroutine(Completewait());
             }
             // Picking is blocked after each completed objective.
             checkpoints.CanPick = false;
@@ -124,8 +124,7 @@ public class objectiveCOntrol : MonoBehaviour
     }
     private IEnumerator Completewait()
     {
-        // Same +0.40 step as a cashier arrival. WaitForSeconds uses scaled time, so the 2 s wait
-        // does not pass while Time.timeScale is 0.
+        // Same +0.40 step as a cashier arrival.
         progress1.value = progress1.value + 0.40f;
         yield return new WaitForSeconds(2);
                 checkpoints._instace.LevelComplete();
@@ -448,7 +447,7 @@ public class objectiveCOntrol : MonoBehaviour
     }
     public void EachTextRemainingCount()
     {
-        Time.timeScale = 0f;
+        Time.timeScale = 1f;
     }
     /// <summary>
     /// Polled repeatedly, and it only ever turns images on. Both image arrays need at least
