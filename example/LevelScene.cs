@@ -161,6 +161,11 @@ public class LevelScene
         Enumerable.Range(0, Tray.transform.childCount).Select(i => Tray.transform.GetChild(i).gameObject)
             .Where(o => o.activeSelf).ToList();
 
+    /// <summary>The calculator keys that take a tap, with "(hint)" where the hint shows.</summary>
+    public string EnabledKeys() => string.Join(" ", Keys.Select(k => Calculator.transform.Find(k))
+        .Where(k => k.GetComponent<Button>().interactable)
+        .Select(k => k.GetChild(0).gameObject.activeSelf ? k.name + " (hint)" : k.name));
+
     public static int NoteValue(GameObject note) => NoteValues[Array.IndexOf(NoteNames, note.name.Replace("(Clone)", ""))];
 
     /// <summary>Passes on one player action and lets its time pass; false for an unknown action or key.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// dotnet run --project example -- LEVEL: plays the level, one player action a line from standard
@@ -39,10 +38,7 @@ public static class Program
         Console.WriteLine($"  remaining: {objectives.countText.text}   progress: {objectives.progress1.value:0.00}");
 
         Calculator calculator = scene.Calculator;
-        string keys = string.Join(" ", LevelScene.Keys.Select(k => calculator.transform.Find(k))
-            .Where(k => k.GetComponent<Button>().interactable)
-            .Select(k => k.GetChild(0).gameObject.activeSelf ? k.name + " (hint)" : k.name));
-        Console.WriteLine($"  calculator: \"{calculator.CalculatorScreen.text}\"   price: \"{calculator.ScreenText.text}\"   keys: {keys}");
+        Console.WriteLine($"  calculator: \"{calculator.CalculatorScreen.text}\"   price: \"{calculator.ScreenText.text}\"   keys: {scene.EnabledKeys()}");
         Console.WriteLine("  notes: " + string.Join(" ", scene.Notes.Select(LevelScene.NoteValue))
             + "   particles: " + (scene.NoteParticle.transform.parent.childCount - 2));
 

@@ -1,16 +1,10 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The rules, branches and error paths that the jobs rest on.
 public class RuleTests
 {
-    static string Keys(LevelScene scene) => string.Join(" ", LevelScene.Keys
-        .Select(k => scene.Calculator.transform.Find(k))
-        .Where(k => k.GetComponent<Button>().interactable)
-        .Select(k => k.GetChild(0).gameObject.activeSelf ? k.name + "*" : k.name));
-
     [Fact]
     public void EachLevelShowsItsObjectivesEndingAtTheCashCounter()
     {
@@ -34,21 +28,21 @@ public class RuleTests
         scene.Act("counter");
         string first = c.digitone1.ToString(), second = c.digitone2.ToString();
 
-        Assert.Equal(first + "*", Keys(scene));
+        Assert.Equal(first + " (hint)", scene.EnabledKeys());
         scene.Act("press " + first);
-        Assert.Equal(second + "*", Keys(scene));
+        Assert.Equal(second + " (hint)", scene.EnabledKeys());
         scene.Act("press " + second);
-        Assert.Equal("Plus*", Keys(scene));
+        Assert.Equal("Plus (hint)", scene.EnabledKeys());
         Assert.Equal(first + second, c.CalculatorScreen.text);
         scene.Act("press Plus");
         Assert.Equal(first + second + "+", c.CalculatorScreen.text);
 
         first = c.digitone1.ToString();
         second = c.digitone2.ToString();
-        Assert.Equal(first, Keys(scene));
+        Assert.Equal(first, scene.EnabledKeys());
         scene.Act("press " + first);
         scene.Act("press " + second);
-        Assert.Equal("Total", Keys(scene));
+        Assert.Equal("Total", scene.EnabledKeys());
     }
 
     [Fact]
@@ -61,7 +55,7 @@ public class RuleTests
         Assert.True(scene.Act("press " + other));
         Assert.True(scene.Act("press Plus"));
         Assert.Equal("", scene.Calculator.CalculatorScreen.text);
-        Assert.Equal(scene.Calculator.digitone1 + "*", Keys(scene));
+        Assert.Equal(scene.Calculator.digitone1 + " (hint)", scene.EnabledKeys());
         Assert.False(scene.Act("press 9"));
         Assert.False(scene.Act("pick 3"));
         Assert.False(scene.Act("wait soon"));
