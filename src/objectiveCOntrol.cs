@@ -86,8 +86,9 @@ public class objectiveCOntrol : MonoBehaviour
             RemainingObjCountsOld = RemainingObjCounts;
         }
         // Every level sets each target to 1, so a single pickup (TickItemPick or one CounterFunc
-        // call) completes the current objective on the next frame.
-        if (EachObjectivecount == TotalObjectivesCount[ojb_index])
+        // call) completes the current objective on the next frame. Once none remain, a later
+        // pickup completes nothing.
+        if (RemainingObjCounts > 0 && EachObjectivecount == TotalObjectivesCount[ojb_index])
         {
             fillProgressamountNow = true;
             itemsCounter++;
@@ -95,9 +96,8 @@ public class objectiveCOntrol : MonoBehaviour
             // index 0 gives 1/5 = 0.2 and finishing index 4 gives 1.0.
             val = (float)(ojb_index + 1) / TotalObjectivesCount.Length;
             progress1.value = val;
-            // tickCounter runs separately from ojb_index and is not clamped. Ticks are shown in
-            // list order, one per completion here.
-            ObjectivetextTicks[tickCounter].gameObject.SetActive(true);
+            // Ticks the row of the objective just completed, also after myCheck skipped one.
+            ObjectivetextTicks[ojb_index].gameObject.SetActive(true);
             tickCounter++;
             Invoke("StopFillProgressAmount", 10F);
             EachObjectivecount = 0;
@@ -146,6 +146,10 @@ public class objectiveCOntrol : MonoBehaviour
     /// </summary>
     public void myCheck()
     {
+        if (RemainingObjCounts == 0)
+        {
+            return;
+        }
 
         fillProgressamountNow = true;
         val = (float)(ojb_index + 1) / TotalObjectivesCount.Length;

@@ -58,6 +58,11 @@ public class JobTests
         Assert.False(scene.LevelCompletePanel.activeSelf);
         LevelScene.Pass(0.2f);
         Assert.True(scene.LevelCompletePanel.activeSelf);
+
+        scene.Objectives.TickItemPick();
+        LevelScene.Pass(2 * LevelScene.FrameTime);
+        Assert.Equal("0", scene.Objectives.countText.text);
+        Assert.False(Ticked(scene, 4));
     }
 
     [Fact]

@@ -100,6 +100,10 @@ public class RuleTests
         Assert.True(o.ObjectivetextTicks[1].gameObject.activeSelf);
         Assert.True(o.ObjectivetextLevelcomplete[1].gameObject.activeSelf);
 
+        o.TickItemPick();
+        LevelScene.Pass(2 * LevelScene.FrameTime);
+        Assert.False(o.ObjectivetextTicks[0].gameObject.activeSelf);
+
         o.TotalObjectivesCount2[3] = 0;
         LevelScene.Pass(0.2f);
         Assert.True(o.ObjectivetextTicks[3].gameObject.activeSelf);
