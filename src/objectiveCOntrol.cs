@@ -455,15 +455,13 @@ public class objectiveCOntrol : MonoBehaviour
     }
     /// <summary>
     /// Polled repeatedly, and it only ever turns images on. Both image arrays need at least
-    /// TotalObjectivesCountSize entries. An empty TotalObjectivesCount2 throws on the first read.
+    /// TotalObjectivesCountSize entries.
     /// </summary>
     public void SettickMarkActive()
     {
-        int temp = TotalObjectivesCount2[0];
         for (int j = 0; j < TotalObjectivesCountSize; j++)
         {
-            temp = TotalObjectivesCount2[j];
-            if (temp == 0)
+            if (TotalObjectivesCount2[j] == 0)
             {
                 ObjectivetextTicks[j].gameObject.SetActive(true);
                 ObjectivetextLevelcomplete[j].gameObject.SetActive(true);
@@ -479,11 +477,9 @@ public class objectiveCOntrol : MonoBehaviour
     public void SettickMarkActiveNoCheck()
     {
         TotalObjectivesCount2[ojb_index]--;
-        int temp = TotalObjectivesCount2[0];
         for (int j = 0; j < TotalObjectivesCountSize; j++)
         {
-            temp = TotalObjectivesCount2[j];
-            if (temp == 0)
+            if (TotalObjectivesCount2[j] == 0)
             {
                 Debug.Log("ticked");
                 ObjectivetextTicks[j].gameObject.SetActive(true);
