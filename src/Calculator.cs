@@ -37,7 +37,7 @@ public class Calculator : MonoBehaviour
 
         // Random.Range with ints excludes the maximum, so digits are 1 to 8. The loop rerolls
         // until they differ, so each digit names a different button.
-        digitone1 = (Random.Range(1, 9));
+        digitone1 = Random.Range(1, 9);
         digitone2 = Random.Range(1, 9);
 
         bool check = true;
@@ -46,7 +46,7 @@ public class Calculator : MonoBehaviour
             if (digitone1 == digitone2)
             {
                 
-                digitone1 = (Random.Range(1, 9));
+                digitone1 = Random.Range(1, 9);
                 digitone2 = Random.Range(1, 9);
             }
             else
@@ -119,7 +119,7 @@ public class Calculator : MonoBehaviour
             number.GetComponent<Button>().interactable = false;
             number.transform.GetChild(0).gameObject.SetActive(false);
             CheckHand = true;
-            if (number.transform.name == ("Total"))
+            if (number.transform.name == "Total")
             {
                 ScreenText.text = TotalAmount + "";
               
