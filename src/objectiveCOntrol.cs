@@ -34,7 +34,6 @@ public class objectiveCOntrol : MonoBehaviour
     private float waitTime;
 
     private int itemsCounter;
-    private int tickCounter;
 
     // Use this for initialization
     void Start()
@@ -98,7 +97,6 @@ public class objectiveCOntrol : MonoBehaviour
             progress1.value = val;
             // Ticks the row of the objective just completed, also after myCheck skipped one.
             ObjectivetextTicks[ojb_index].gameObject.SetActive(true);
-            tickCounter++;
             Invoke("StopFillProgressAmount", 10F);
             EachObjectivecount = 0;
             RemainingObjCounts--;
